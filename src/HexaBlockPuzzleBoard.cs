@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using MatchThree;
 
 /// <summary>
 /// Board state for one level: cells are -1 for holes, 0 for free and item index + 1 for occupied.
@@ -55,10 +56,9 @@ public class HexaBlockPuzzleBoard
     {
         ResetMap();
      
-        int[,] visibleBoard = null;
         foreach (var hexaBlockPuzzleMove in Moves)
         {
-            if (hexaBlockPuzzleMove.MoveType == HexaBlockPuzzleMoveType.Place)
+            if (hexaBlockPuzzleMove.MoveType == HexaSkillEnum.Place)
             {
                 var item = Descriptor.HexaItems[hexaBlockPuzzleMove.ItemIndex];
                 var points = item.PlacePoints(hexaBlockPuzzleMove.PlacePoint.ToPoint().CloneHexa(false));
@@ -82,7 +82,7 @@ public class HexaBlockPuzzleBoard
             }
         }
 
-        return visibleBoard;
+        return Map;
     }
 
   
