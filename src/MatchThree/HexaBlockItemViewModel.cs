@@ -47,8 +47,8 @@ namespace MatchThree
                 bool _isEvenRowPlaced = _pointList.Select(x => x.Row).Min() % 2 == 0;
                 if (!_isEvenRowPlaced)
                 {
-                    // With an odd top row, even-row cells shift one column left. This edits the
-                    // descriptor's points in place.
+                    // With an odd top row, even-row cells shift one column left. Points is built
+                    // anew on every read, so the descriptor keeps its cells.
                     foreach (var point in _pointList)
                     {
                         if (point.Row % 2 == 0)
