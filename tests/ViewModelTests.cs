@@ -112,6 +112,7 @@ public class ViewModelTests
 
         Assert.Equal(new[] { 0, 3, 3, 3 }, new[] { map[0, 0], map[1, 0], map[0, 1], map[1, 1] });
         Assert.Equal(4, map.Length);
+        Assert.Equal(map, item.PlaceMap(true));
     }
 
     [Fact]
