@@ -61,7 +61,7 @@ namespace MatchThree
             bool[,] _map = _pointList.ToFillMap();
 
             // Cells the piece does not cover stay 0, and covered cells get Color.
-            int[,] _uMap = new int[_map.GetLength(0), _map.GetLength(1)];
+            int[,] _colorMap = new int[_map.GetLength(0), _map.GetLength(1)];
 
             for (int j = 0; j < _map.GetLength(0); j++)
             {
@@ -69,13 +69,13 @@ namespace MatchThree
                 {
                     if (_map[j, k])
                     {
-                        _uMap[j, k] = Color;
+                        _colorMap[j, k] = Color;
                     }
                 }
             }
 
 
-            return _uMap;
+            return _colorMap;
         }
     }
 }
